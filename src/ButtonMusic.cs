@@ -5,19 +5,19 @@ public class ButtonMusic : MonoBehaviour {
 		// A checked toggle means music is off, and an unset preference defaults to on.
 		if(PlayerPrefs.GetInt("Music", 1) == 0) {
 			GetComponent<UIToggle>().value = true;
-			AudioManager.Instance.stopBackground();
+			BackgroundMusic.getInstance().playBgMusic(false);
 		} else {
 			GetComponent<UIToggle>().value = false;
-			AudioManager.Instance.playBackground();
+			BackgroundMusic.getInstance().playBgMusic(true);
 		}
 	}
 	
 	void OnClick () {
-		if(PlayerPrefs.GetInt("Music", 1) == 0) {
-			AudioManager.Instance.stopBackground();
+		if(PlayerPrefs.GetInt("Music", 1) != 0) {
+			BackgroundMusic.getInstance().playBgMusic(false);
 			PlayerPrefs.SetInt("Music", 0);
 		} else {
-			AudioManager.Instance.playBackground();
+			BackgroundMusic.getInstance().playBgMusic(true);
 			PlayerPrefs.SetInt("Music", 1);
 		}
 	}
