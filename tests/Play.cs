@@ -33,6 +33,13 @@ public abstract class Play {
 		return go;
 	}
 
+	/// <summary>An object out of the screen's reach, for what is only shown, hidden or played.</summary>
+	protected static GameObject Off(string name, bool active = true) {
+		GameObject go = Thing(name, 20, 20);
+		go.SetActive(active);
+		return go;
+	}
+
 	protected static T Add<T>(GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
 
 	protected static void Camera() {

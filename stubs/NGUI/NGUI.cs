@@ -57,7 +57,7 @@ public abstract class UITweener : MonoBehaviour {
 
 	void Update() {
 		elapsed += Time.deltaTime;
-		float factor = duration > 0 ? Mathf.Clamp(elapsed / duration, 0f, 1f) : 1f;
+		float factor = elapsed + 1e-4f >= duration ? 1f : elapsed / duration;
 		Sample(factor);
 		if (factor >= 1f) {
 			enabled = false;
@@ -66,7 +66,7 @@ public abstract class UITweener : MonoBehaviour {
 
 	protected abstract void Sample(float factor);
 
-	protected static Vector3 Lerp(Vector3 from, Vector3 to, float factor) { return from + (to - from) * factor; }
+	protected static Vector3 Lerp(Vector3 from, Vector3 to, float factor) { return factor >= 1f ? to : from + (to - from) * factor; }
 }
 
 public class TweenPosition : UITweener {
@@ -125,7 +125,7 @@ public class TweenColor : UITweener {
 	protected override void Sample(float factor) {
 		SpriteRenderer sprite = GetComponent<SpriteRenderer>();
 		if (sprite != null) {
-			sprite.color = new Color(from.r + (to.r - from.r) * factor, from.g + (to.g - from.g) * factor,
+			sprite.color = factor >= 1f ? to : new Color(from.r + (to.r - from.r) * factor, from.g + (to.g - from.g) * factor,
 				from.b + (to.b - from.b) * factor, from.a + (to.a - from.a) * factor);
 		}
 	}
