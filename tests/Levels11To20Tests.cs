@@ -169,4 +169,105 @@ public class Levels11To20Tests : Play {
 		Assert.True(bear2.activeSelf && !bear.activeSelf);
 		OpensAfter(0.5f);
 	}
+
+	[Fact]
+	public void Level016ThirtyCaughtEggsOpenTheExit() {
+		GameObject egg = null, pail = null;
+		UILabel label = null;
+		Level(16, () => {
+			Add<EggLevel016>(egg = Off("egg"));
+			PailLevel016 bucket = Add<PailLevel016>(pail = Thing("pail", 5, -1));
+			bucket.speed = 0.1f;
+			bucket.label = Off("label");
+			label = Add<UILabel>(bucket.label);
+			Off("chicken_L");
+			Off("chicken_R");
+			Off("chicken_C");
+		});
+		Steps(120);
+		Assert.Equal("30/00", label.text);
+		pail.transform.position = new Vector3(0, -1, 0);
+		while (label.text == "30/00") {
+			Steps(1);
+		}
+		Assert.Equal("30/01", label.text);
+		pail.transform.position = new Vector3(5, -1, 0);
+		Steps(120);
+		Assert.Equal("30/00", label.text);
+		while (egg.activeSelf) {
+			float gap = egg.transform.position.x - pail.transform.position.x;
+			Input.acceleration = new Vector3(gap > 0.05f ? 1 : gap < -0.05f ? -1 : 0, 0, 0);
+			Steps(1);
+		}
+		Assert.Equal("30/30", label.text);
+		OpensAfter(0.5f);
+	}
+
+	[Fact]
+	public void Level017BellRopeAndWheelFreeTheKeyThatOpensTheLock() {
+		GameObject bell = null, rope = null, wheel = null, key = null, padlock = null;
+		Level(17, () => {
+			Add<BellLevel017>(bell = Thing("bell", 2, -0.5f));
+			Add<RopeLevel017>(rope = Thing("rope", 0, 3.5f));
+			RoundLevel017 round = Add<RoundLevel017>(wheel = Thing("wheel", -2, 0));
+			round.ball = bell;
+			round.rope = rope;
+			key = Item("key", 1, 1);
+			key.GetComponent<BoxCollider2D>().enabled = false;
+			Off("Items");
+			Add<LockLevel017>(padlock = Thing("lock", 0, -1.5f));
+			Listen(padlock, padlock, "openLock", "key");
+		});
+		Input.acceleration = new Vector3(0.6f, 0, 0);
+		Steps(1);
+		Input.acceleration = Vector3.zero;
+		Drag(wheel, 1, 0, 20);
+		Assert.Equal(-0.5f, bell.transform.position.y);
+		rope.transform.localPosition = new Vector3(0, 2.8f, 0);
+		Wait(1);
+		Assert.Equal(-1.12f, bell.transform.position.x);
+		Assert.False(rope.GetComponent<BoxCollider2D>().enabled || key.GetComponent<BoxCollider2D>().enabled);
+		Drag(wheel, 1, 0, 40);
+		Assert.True(key.GetComponent<BoxCollider2D>().enabled);
+		Use(key, padlock);
+		Assert.False(bell.GetComponent<BoxCollider2D>().enabled);
+		OpensAfter(0.5f);
+	}
+
+	static CounterLevel018[] Board(string cells) {
+		var tiles = new CounterLevel018[16];
+		Level(18, () => {
+			Level018Controller board = Add<Level018Controller>(Off("Items"));
+			board.arrCounter = new GameObject[16];
+			for (int i = 0; i < 16; i++) {
+				tiles[i] = Add<CounterLevel018>(board.arrCounter[i] = Thing("tile" + i, i % 4 - 1.5f, 1.5f - i / 4, board.gameObject));
+				tiles[i].black = Off("black" + i, cells[i] == 'B');
+				tiles[i].white = Off("white" + i, cells[i] == 'W');
+			}
+		});
+		return tiles;
+	}
+
+	[Fact]
+	public void Level018FourBlackInALineOpenTheExitAndAFullBoardClears() {
+		UnityEngine.Random.seed = 184;
+		CounterLevel018[] tiles = Board("................");
+		foreach (int i in new[] { 0, 1, 2, 5, 8, 9, 10 }) {
+			Tap(tiles[i].gameObject);
+			Assert.True(tiles[i].isBlack() && !tiles[3].GetComponent<BoxCollider2D>().enabled);
+			Wait(1);
+			Assert.True(tiles[i].GetComponent<BoxCollider2D>().enabled);
+		}
+		Assert.True(tiles[3].isWhite() && tiles[11].isWhite() && tiles[13].isWhite());
+		Press(tiles[15].gameObject);
+		OpensAfter(0.5f);
+		Release();
+
+		tiles = Board("BBWWWWBBBBWWWW..");
+		Tap(tiles[14].gameObject);
+		Wait(1);
+		Assert.True(tiles[15].isWhite() && Fired(GameObject.Find("Items"), "hide"));
+		Wait(1);
+		Assert.DoesNotContain(tiles, tile => tile.isActive());
+	}
 }
