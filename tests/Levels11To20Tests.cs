@@ -270,4 +270,84 @@ public class Levels11To20Tests : Play {
 		Wait(1);
 		Assert.DoesNotContain(tiles, tile => tile.isActive());
 	}
+
+	static void Shift(GameObject piece, float toX) {
+		Press(piece);
+		Move(toX - piece.transform.position.x, 0, 4);
+		Release();
+		Wait(0.2f);
+	}
+
+	[Fact]
+	public void Level019AllPiecesOnTheThirdPostOpenTheExit() {
+		GameObject items = null;
+		GameObject[] s = new GameObject[5];
+		Level(19, () => {
+			items = Thing("Items");
+			items.GetComponent<BoxCollider2D>().enabled = false;
+			Level019Controller level = Add<Level019Controller>(items);
+			level.tree1 = Thing("post1", -2, 3);
+			level.tree2 = Thing("post2", 0, 3);
+			level.tree3 = Thing("post3", 2, 3);
+			for (int i = 1; i <= 4; i++) {
+				s[i] = Thing("s" + i, -2, level.arrPosition[4 - i], items);
+				s[i].GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.15f);
+				Add<StounLevel019>(s[i]).size = i;
+			}
+			level.s1 = s[1];
+			level.s2 = s[2];
+			level.s3 = s[3];
+			level.s4 = s[4];
+		});
+		Shift(s[1], 0);
+		Shift(s[2], 2);
+		Shift(s[2], 0);
+		Assert.Equal(2f, s[2].transform.position.x);
+		foreach (var (piece, x) in new[] { (1, 2), (3, 0), (1, -2), (2, 0), (1, 0), (4, 2), (1, 2), (2, -2), (1, -2), (3, 2), (1, 0), (2, 2) }) {
+			Shift(s[piece], x);
+		}
+		Assert.False(Open());
+		Shift(s[1], 2);
+		Assert.True(Open() && Fired(items, "finish"));
+	}
+
+	[Fact]
+	public void Level020OutlineDrawnPointToPointOpensTheExit() {
+		Level020Controller level = null;
+		GameObject[] points = new GameObject[6];
+		Level(20, () => {
+			level = Add<Level020Controller>(Off("Items"));
+			level.l_12 = Off("l_12");
+			level.l_13 = Off("l_13");
+			level.l_14 = Off("l_14");
+			level.l_15 = Off("l_15");
+			level.l_23 = Off("l_23");
+			level.l_24 = Off("l_24");
+			level.l_25 = Off("l_25");
+			level.l_34 = Off("l_34");
+			level.l_35 = Off("l_35");
+			level.l_45 = Off("l_45");
+			level.audioError = Off("error");
+			for (int i = 1; i <= 5; i++) {
+				Add<PointLevel020>(points[i] = Thing("p" + i, i - 3, 0, level.gameObject)).point2 = Off("p" + i + "b");
+			}
+			level.p1 = points[1];
+			level.p2 = points[2];
+			level.p3 = points[3];
+			level.p4 = points[4];
+			level.p5 = points[5];
+		});
+		foreach (int i in new[] { 1, 2, 3, 4, 5 }) {
+			Tap(points[i]);
+		}
+		Assert.True(level.l_45.activeSelf);
+		Tap(points[3]);
+		Assert.Equal(1, level.audioError.audio.playCount);
+		Assert.False(level.l_12.activeSelf || level.l_35.activeSelf);
+		foreach (int i in new[] { 1, 2, 3, 4, 5 }) {
+			Tap(points[i]);
+		}
+		Press(points[1]);
+		OpensAfter(0.5f);
+	}
 }
