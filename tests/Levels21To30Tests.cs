@@ -215,4 +215,136 @@ public class Levels21To30Tests : Play {
 		Steps(1);
 		Assert.True(burner.flame.activeSelf && burner.ash.activeSelf && !burner.par.activeSelf);
 	}
+
+	[Fact]
+	public void Level027SnowmanBuiltAndDressedFreesTheDoor() {
+		Level027Controller level = null;
+		GameObject snow = null, key = null;
+		GameObject[] spots = new GameObject[4], decorations = null;
+		Level(27, () => {
+			level = Add<Level027Controller>(Thing("Items", 2, 1));
+			level.GetComponent<BoxCollider2D>().enabled = false;
+			Listen(level.gameObject, level.gameObject, "openDoor");
+			SnowLevel027 rolling = level.snow = Add<SnowLevel027>(snow = Thing("snow", 0, -1.5f));
+			rolling.speed = 0.1f;
+			GameObject[] rounds = { null, rolling.round1 = level.round1 = Hidden("round1", 9, 9), rolling.round2 = level.round2 = Hidden("round2", 9, 9), rolling.round3 = level.round3 = Hidden("round3", 9, 9) };
+			for (int i = 1; i <= 3; i++) {
+				rounds[i].transform.localScale = Vector3.zero;
+				rounds[i].SetActive(false);
+				Listen(spots[i] = Thing("r" + i, i - 3, 1), level.gameObject, "showRound" + i);
+				spots[i].GetComponent<BoxCollider2D>().enabled = false;
+			}
+			rolling.r1 = spots[1];
+			rolling.r2 = spots[2];
+			rolling.r3 = spots[3];
+			decorations = new[] { level.stounEnt = Thing("stounEnt", -2, 0), level.hatEnt = Thing("hatEnt", -1, 0), level.carrotEnt = Thing("carrotEnt", 0, 0),
+				level.hand1Ent = Thing("hand1Ent", 1, 0), level.hand2Ent = Thing("hand2Ent", 2, 0), level.scarfEnt = Thing("scarfEnt", 3, 0) };
+			string[] names = { "Stoun", "Hat", "Carrot", "Hand1", "Hand2", "Scarf" };
+			for (int i = 0; i < 6; i++) {
+				decorations[i].GetComponent<BoxCollider2D>().enabled = false;
+				Listen(decorations[i], level.gameObject, "show" + names[i]);
+			}
+			level.stounEnt.SetActive(false);
+			level.stoun = Off("stoun", false);
+			level.hat = Off("hat", false);
+			level.carrot = Off("carrot", false);
+			level.hand1 = Off("hand1", false);
+			level.hand2 = Off("hand2", false);
+			level.scarf = Off("scarf", false);
+			Add<KeyLevel027>(level.key = key = Thing("key", 3, -1)).snowMan = Off("snowman");
+			key.SetActive(false);
+		});
+		for (int i = 1; i <= 3; i++) {
+			Drag(snow, 1, 0, 15);
+			Assert.True(level.snow.currentState == -1 && spots[i].GetComponent<BoxCollider2D>().enabled);
+			Tap(spots[i]);
+		}
+		Assert.True(Shown(level.round3) && !snow.activeSelf);
+		for (int i = 5; i >= 1; i--) {
+			Tap(decorations[i]);
+		}
+		Assert.False(key.activeSelf);
+		Tap(decorations[0]);
+		Assert.True(key.activeSelf);
+		Tap(key);
+		Wait(2);
+		Assert.Equal(-4.5f, GameObject.Find("snowman").transform.position.x);
+		Tap(level.gameObject);
+		Assert.True(Open() && !level.GetComponent<BoxCollider2D>().enabled);
+	}
+
+	[Fact]
+	public void Level028SumShownHidesAndOpensTheExit() {
+		GameObject items = null, math = null;
+		Level(28, () => {
+			Level028Controller level = Add<Level028Controller>(items = Off("Items"));
+			level.math = math = Hidden("math", 0, 0);
+			Listen(math, items, "showMath");
+		});
+		Assert.True(Fired(items, "show"));
+		Tap(math);
+		Assert.True(Shown(math));
+		Wait(1);
+		Assert.True(Fired(items, "hide"));
+		OpensAfter(1);
+	}
+
+	[Fact]
+	public void Level029ThreeTiltsDrainTheEarthAndLightTheLamps() {
+		Level029Controller level = null;
+		GameObject spade = null, kirc = null;
+		Level(29, () => {
+			level = Add<Level029Controller>(Off("Items"));
+			level.eath = Thing("eath", 0, 0);
+			level.woter = Off("woter");
+			level.woter2 = Off("woter2");
+			level.round = Off("round");
+			level.round.GetComponent<Animator>().enabled = false;
+			level.lamp1 = Off("lamp1", false);
+			level.lamp2 = Off("lamp2", false);
+			Listen(level.eath, level.gameObject, "tiltEath", "spade");
+			spade = Item("spade", 2, 0);
+			Listen(kirc = Thing("kirc", 2, 1), kirc, "GoTooPosition");
+			Add<KircLevel029>(kirc);
+		});
+		Assert.Equal(0f, level.woter2.GetComponent<SpriteRenderer>().color.a);
+		for (int i = 1; i <= 2; i++) {
+			Use(spade, level.eath);
+			Wait(0.5f);
+			Assert.Equal(1 - 0.2f * i, level.eath.transform.localScale.x, 4);
+			Assert.Equal(0.2f * i, level.woter2.GetComponent<SpriteRenderer>().color.a, 4);
+		}
+		Use(spade, level.eath);
+		Assert.True(!spade.activeSelf && level.lamp1.activeSelf && level.lamp2.activeSelf && level.round.GetComponent<Animator>().enabled);
+		OpensAfter(1);
+		Assert.True(level.eath.transform.localScale == Vector3.zero && level.woter2.audio.isPlaying);
+		Tap(kirc);
+		Wait(1);
+		Assert.Equal(new Vector3(-1.6f, -0.6f, 0), kirc.transform.position);
+	}
+
+	[Fact]
+	public void Level030PasswordKeysOpenTheExit() {
+		Level030Controller level = null;
+		GameObject[] keys = null;
+		Level(30, () => {
+			level = Add<Level030Controller>(Off("Items"));
+			level.password = "7*1";
+			level.errorAudio = level.audio;
+			level.points = new[] { Off("point1"), Off("point2") };
+			string[] symbols = { "7", "*", "1" };
+			keys = new GameObject[3];
+			for (int i = 0; i < 3; i++) {
+				Listen(keys[i] = Thing("key" + symbols[i], i - 1, 0), level.gameObject, "addText", null, symbols[i]);
+			}
+		});
+		Tap(keys[0]);
+		Tap(keys[2]);
+		Assert.True(level.audio.playCount == 1 && !Shown(level.points[0]) && !Shown(level.points[1]));
+		foreach (GameObject key in keys) {
+			Tap(key);
+		}
+		Assert.True(Fired(level.gameObject, "hide"));
+		OpensAfter(1);
+	}
 }
