@@ -209,6 +209,7 @@ public class Levels11To20Tests : Play {
 		Level(17, () => {
 			Add<BellLevel017>(bell = Thing("bell", 2, -0.5f));
 			Add<RopeLevel017>(rope = Thing("rope", 0, 3.5f));
+			Add<DragObject>(rope);
 			RoundLevel017 round = Add<RoundLevel017>(wheel = Thing("wheel", -2, 0));
 			round.ball = bell;
 			round.rope = rope;
@@ -223,7 +224,7 @@ public class Levels11To20Tests : Play {
 		Input.acceleration = Vector3.zero;
 		Drag(wheel, 1, 0, 20);
 		Assert.Equal(-0.5f, bell.transform.position.y);
-		rope.transform.localPosition = new Vector3(0, 2.8f, 0);
+		Drag(rope, 0, -1);
 		Wait(1);
 		Assert.Equal(-1.12f, bell.transform.position.x);
 		Assert.False(rope.GetComponent<BoxCollider2D>().enabled || key.GetComponent<BoxCollider2D>().enabled);

@@ -2,12 +2,9 @@ using UnityEngine;
 using Xunit;
 
 public class Levels21To30Tests : Play {
-	/// <summary>Holds the round over the box and lets go, as the scene's drag would move it.</summary>
 	static void DropOn(GameObject round, GameObject box) {
-		Press(round);
-		round.transform.position = box.transform.position;
-		Steps(1);
-		Release();
+		Vector3 by = box.transform.position - round.transform.position;
+		Drag(round, by.x, by.y);
 	}
 
 	[Fact]
@@ -20,6 +17,7 @@ public class Levels21To30Tests : Play {
 			level.arrRound = new[] { Add<RoundLevel021>(Thing("round1", -2, 0)), Add<RoundLevel021>(Thing("round2", -2, 1.5f)) };
 			foreach (RoundLevel021 round in level.arrRound) {
 				round.box = box;
+				Add<DragObject>(round.gameObject);
 				round.GetComponent<BoxCollider2D>().isTrigger = true;
 			}
 		});
@@ -186,12 +184,14 @@ public class Levels21To30Tests : Play {
 		BotlParthLevel026 burner = null;
 		Level(26, () => {
 			Off("glass_break_audio");
-			Add<BottleLevel026>(bottle = Thing("bottle", 0, 1)).part = piece = Thing("part", -2, 0);
+			Add<BottleLevel026>(bottle = Thing("bottle", -1, 1)).part = piece = Thing("part", -2, 0);
+			Add<DragObject>(bottle);
 			bottle.GetComponent<BoxCollider2D>().isTrigger = true;
 			Thing("stone", 0, -1.5f);
 			sun = Thing("sun", 2, 1);
 			sun.GetComponent<BoxCollider2D>().isTrigger = true;
 			burner = Add<BotlParthLevel026>(piece);
+			Add<DragObject>(piece);
 			burner.maxTime = 10;
 			burner.sun2 = Off("sun2", false);
 			Add<ParLevel026>(burner.par = Off("par"));
@@ -201,16 +201,15 @@ public class Levels21To30Tests : Play {
 			piece.SetActive(false);
 		});
 		Assert.Equal(0f, burner.par.GetComponent<SpriteRenderer>().color.a);
-		Tap(bottle);
+		Drag(bottle, 1, 0);
 		Wait(0.2f);
 		Assert.True(piece.activeSelf && !bottle.activeSelf && GameObject.Find("glass_break_audio").audio.isPlaying);
-		piece.transform.position = sun.transform.position;
-		Steps(5);
+		Press(piece);
+		Move(4, 1);
 		Assert.True(burner.sun2.activeSelf);
-		piece.transform.position = new Vector3(-2, 0, 0);
-		Steps(1);
-		piece.transform.position = sun.transform.position;
-		Steps(10);
+		Move(-4, -1, 1);
+		Move(4, 1, 1);
+		Steps(9);
 		Assert.False(burner.flame.activeSelf);
 		Steps(1);
 		Assert.True(burner.flame.activeSelf && burner.ash.activeSelf && !burner.par.activeSelf);
