@@ -26,7 +26,7 @@ public class ButtonContinue : MonoBehaviour {
 				if(ProgressManager.Instance.getLevelState(i) == 1) {
 					ScenesManager.Instance.changeScene(ScenesManager.Instance.getLevelById(i));
 					break;
-				} else {
+				} else if(i == ScenesManager.getLevelsCount()) {
 					ScenesManager.Instance.changeScene(ScenesManager.Instance.getLevelById(1));
 				}
 			}

@@ -221,14 +221,13 @@ public class Level018Controller : MonoBehaviour {
 					// drawn, so it relies on at least one empty cell being left.
 					if (curentCounter < 15 && !arrCounterComponent [curentCounter + 1].isActive ()) {
 						arrCounterComponent [curentCounter + 1].showWhite ();
-						// A blocking move cannot complete a white line, so only random moves check
-						// for a white win.
+						activateAll ();
 						if (WerificationWhite ()) {
 							restartLevel ();
+						} else {
+							// A full grid with no winner counts as a draw and also restarts.
+							werificationActiveCount();
 						}
-						// A full grid with no winner counts as a draw and also restarts.
-						werificationActiveCount();
-						activateAll ();
 					} else {
 						ShowWhite ();
 					}
@@ -237,9 +236,18 @@ public class Level018Controller : MonoBehaviour {
 					activateAll ();
 					if (WerificationWhite ()) {
 						restartLevel ();
+					} else {
+						werificationActiveCount();
 					}
-					werificationActiveCount();
 				}
+				// The random move has made its own checks.
+				return;
+			}
+			// A blocking move can complete a white line across its cell or fill the grid.
+			if (WerificationWhite ()) {
+				restartLevel ();
+			} else {
+				werificationActiveCount();
 			}
 		}
 	}
@@ -364,9 +372,12 @@ public class Level018Controller : MonoBehaviour {
 
 	/// <summary>
 	/// Sound, hide animation, then a one second wait before the tiles are cleared so the reset
-	/// happens off screen; showDesk follows one second after that.
+	/// happens off screen; showDesk follows one second after that. The tiles stay off until then.
 	/// </summary>
 	private void restartLevel(){
+		for (int i = 0; i<arrCounter.Length; i++) {
+			arrCounter[i].GetComponent<BoxCollider2D >().enabled = false;
+		}
 		GameObject.Find("Items").GetComponent<AudioSource>().Play();
 		GetComponent<Animator>().SetTrigger("hide");
 		Invoke("resetLevel", 1f);
@@ -411,5 +422,6 @@ public class Level018Controller : MonoBehaviour {
 
 	public void showDesk(){
 		GetComponent<Animator>().SetTrigger("show");
+		activateAll ();
 	}
 }

@@ -133,6 +133,9 @@ public class Level022Controller : MonoBehaviour {
 	/// s) the hit is parried with a clash sound.
 	/// </summary>
 	void showBloodMen1(){
+		if(gameOver){
+			return;
+		}
 		if(man1.GetComponent<ManLevel022>().currentAnim == "block")
 		{
 			swordAudio2.Play();
@@ -157,6 +160,9 @@ public class Level022Controller : MonoBehaviour {
 	}
 
 	void showBloodMen2(){
+		if(gameOver){
+			return;
+		}
 		if(man2.GetComponent<ManLevel022>().currentAnim == "block")
 		{
 			swordAudio2.Play();

@@ -10,7 +10,7 @@ public class LevelButton : MonoBehaviour {
 
 	public void setLevelNumber(int number) {
 		LevelNumber = number;
-		LevelNumberLabel.text = "0" + number;
+		LevelNumberLabel.text = number.ToString("00");
 	}
 
 	void OnClick() {

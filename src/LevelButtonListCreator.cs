@@ -38,7 +38,7 @@ public class LevelButtonListCreator : MonoBehaviour {
 			container.transform.localScale = new Vector3(1,1,1);
 			LevelButton levelScript = container.GetComponent<LevelButton>();
 			levelScript.LevelNumber = i;
-			levelScript.LevelNumberLabel.text = "0" +  i;
+			levelScript.LevelNumberLabel.text = i.ToString("00");
 		
 			j++;
 			// Five buttons per row, since j cycles from 1 to 5.

@@ -94,11 +94,11 @@ public class PailLevel023 : MonoBehaviour {
 
 	void OnTouchUp()
 	{
-		// The pail always springs back to where the drag began.
-		TweenPosition.Begin(this.gameObject,0.2f,dragStartPos);
 		if(!isTouch){
 			return;
 		}
+		// The pail always springs back to where the drag began.
+		TweenPosition.Begin(this.gameObject,0.2f,dragStartPos);
 	}
 
 

@@ -60,6 +60,9 @@ public class StounLevel019 : MonoBehaviour {
 
 	private void OnTouchUp ()
 	{
+		if (!isTouch) {
+			return;
+		}
 		// Post zones by x: below -1 goes to post 1, -1 up to but not including 0.7 goes to post 2,
 		// 0.7 and up goes to post 3. These edges must match where the posts are placed in the
 		// scene.
@@ -69,9 +72,6 @@ public class StounLevel019 : MonoBehaviour {
 			controller.addGameObjInPosition(gameObject, 2);
 		} else if (gameObject.transform.position.x >= 0.7f) {
 			controller.addGameObjInPosition(gameObject, 3);
-		}
-		if (!isTouch) {
-			return;
 		}
 	}
 

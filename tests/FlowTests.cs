@@ -109,14 +109,14 @@ public class FlowTests : Play {
 		for (int i = 0; i < 20; i++) {
 			LevelButton button = stage2.transform.GetChild(i).GetComponent<LevelButton>();
 			Assert.Equal(21 + i, button.LevelNumber);
-			Assert.Equal("0" + (21 + i), button.LevelNumberLabel.text);
+			Assert.Equal((21 + i).ToString(), button.LevelNumberLabel.text);
 			Vector3 first = stage2.transform.GetChild(i / 5 * 5).position, position = button.transform.position;
 			Assert.Equal(first.y, position.y);
 			Assert.True(i % 5 == 0 ? i == 0 || position.y < stage2.transform.GetChild(i - 5).position.y : position.x > first.x);
 		}
 		LevelButton relabelled = stage3.GetComponent<LevelsButtonListRedactor>().arrLevelButton[19].GetComponent<LevelButton>();
 		Assert.Equal(60, relabelled.LevelNumber);
-		Assert.Equal("060", relabelled.LevelNumberLabel.text);
+		Assert.Equal("60", relabelled.LevelNumberLabel.text);
 	}
 
 	[Fact]

@@ -270,6 +270,11 @@ public class Levels11To20Tests : Play {
 		Assert.True(tiles[15].isWhite() && Fired(GameObject.Find("Items"), "hide"));
 		Wait(1);
 		Assert.DoesNotContain(tiles, tile => tile.isActive());
+
+		tiles = Board("BB..WWBBBBWWWWBB");
+		Tap(tiles[2].gameObject);
+		Wait(1);
+		Assert.True(tiles[3].isWhite() && Fired(GameObject.Find("Items"), "hide"));
 	}
 
 	static void Shift(GameObject piece, float toX) {
