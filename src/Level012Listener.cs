@@ -26,12 +26,12 @@ private int attak;
 	public void killSoldier1()
 	{
 		soldier1.GetComponent<Animator>().SetTrigger("kill");
-		(soldier1.GetComponent<BoxCollider2D>()).enabled = false;
+		soldier1.GetComponent<BoxCollider2D>().enabled = false;
 		// Both kill paths play soldier1's audio source, so that clip serves as the shared death
 		// sound.
 		soldier1.audio.Play();
 		knife.transform.position = new Vector3(-1.65f, -1f, knife.transform.position.z);
-		(knife.GetComponent<BoxCollider2D>()).enabled = true;
+		knife.GetComponent<BoxCollider2D>().enabled = true;
 		soldier2.GetComponent<BoxCollider2D>().size = new Vector2(1.52f, 3.23f);
 		soldier2.GetComponent<BoxCollider2D>().center = new Vector2(0f, 0f);
 	}
@@ -39,10 +39,10 @@ private int attak;
 	public void killSoldier2()
 	{
 		soldier2.GetComponent<Animator>().SetTrigger("kill");
-		(soldier2.GetComponent<BoxCollider2D>()).enabled = false;
+		soldier2.GetComponent<BoxCollider2D>().enabled = false;
 		soldier1.audio.Play();
 		knife.transform.position = new Vector3(1.38f, -1f, knife.transform.position.z);
-		(knife.GetComponent<BoxCollider2D>()).enabled = true;
+		knife.GetComponent<BoxCollider2D>().enabled = true;
 		soldier1.GetComponent<BoxCollider2D>().size = new Vector2(1.52f, 3.23f);
 		soldier1.GetComponent<BoxCollider2D>().center = new Vector2(0f, 0f);
 	}
@@ -66,7 +66,7 @@ private int attak;
 		// The sixth hit (attak == 5) disables the collider first so no further taps arrive during
 		// the 0.4 s before kill1 runs.
 		if (attak == 5){
-			(soldier1.GetComponent<BoxCollider2D>()).enabled = false;
+			soldier1.GetComponent<BoxCollider2D>().enabled = false;
 			Invoke("kill1",0.4f);
 		}
 		// The counter increments after the check, so it keeps counting after the kill and the == 5
@@ -87,7 +87,7 @@ private int attak;
 		}
 		
 		if (attak == 5){
-					(soldier2.GetComponent<BoxCollider2D>()).enabled = false;
+					soldier2.GetComponent<BoxCollider2D>().enabled = false;
 					Invoke("kill2",0.4f);
 
 		}

@@ -29,8 +29,8 @@ public class Level013Listener : MonoBehaviour {
 		if (swordTapCount >= 2)
 		{
 			sword.GetComponent<Animator>().SetTrigger("anim2");
-			(sword.GetComponent<BoxCollider2D>()).enabled = true;
-			(man.GetComponent<BoxCollider2D>()).enabled = false;
+			sword.GetComponent<BoxCollider2D>().enabled = true;
+			man.GetComponent<BoxCollider2D>().enabled = false;
 			// Stops the animator 0.2 s later so the sword stays in its "anim2" pose.
 			Invoke("animatorSwordDisabl",0.2f);
 		}
@@ -42,7 +42,7 @@ public class Level013Listener : MonoBehaviour {
 	}
 	private void animatorSwordDisabl()
 	{
-		(sword.GetComponent<Animator>()).enabled = false;
+		sword.GetComponent<Animator>().enabled = false;
 	}
 
 	public void desk_attac()
@@ -56,7 +56,7 @@ public class Level013Listener : MonoBehaviour {
 		}
 		else{
 			GameObject.Find("Exit").GetComponent<Exit>().openDelayed_05();
-			(desk.GetComponent<BoxCollider2D>()).enabled = false;
+			desk.GetComponent<BoxCollider2D>().enabled = false;
 			desk.GetComponent<Animator>().SetTrigger("anim2");
 		}
 	deskTapCount ++;	

@@ -156,7 +156,7 @@ public class Level022Controller : MonoBehaviour {
 		}
 
 		blood.transform.position = new Vector3(man1.transform.position.x,blood.transform.position.y, blood.transform.position.z);
-		blood.GetComponent<Animator>().SetTrigger("show");;
+		blood.GetComponent<Animator>().SetTrigger("show");
 	}
 
 	void showBloodMen2(){
@@ -185,7 +185,7 @@ public class Level022Controller : MonoBehaviour {
 		}
 
 		blood.transform.position = new Vector3(man2.transform.position.x,blood.transform.position.y, blood.transform.position.z);
-		blood.GetComponent<Animator>().SetTrigger("show");;
+		blood.GetComponent<Animator>().SetTrigger("show");
 	}
 
 	void man2DisableAnimator(){

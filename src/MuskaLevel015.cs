@@ -32,7 +32,7 @@ public class MuskaLevel015 : MonoBehaviour {
 	}
 	private void disableBeaz()
 	{
-		(GetComponentInParent<Animator>()).enabled = false;
+		GetComponentInParent<Animator>().enabled = false;
 		gameObject.SetActive(false);
 	}
 

@@ -30,6 +30,6 @@ public GameObject honey;
 	/// </summary>
 	private void PlayAudio(){
 		audio.Play();
-		(gameObject.GetComponent<Animator>()).enabled = false;
+		gameObject.GetComponent<Animator>().enabled = false;
 	}
 }

@@ -39,7 +39,7 @@ public class StounLevel019 : MonoBehaviour {
 		dragStartPos = gameObject.transform.position;
 		// Offset from finger to piece centre, so the piece does not jump under the finger while
 		// dragged.
-		touchDragStartPos = dragStartPos - (Vector3)Camera.main.ScreenToWorldPoint(pos);		
+		touchDragStartPos = dragStartPos - Camera.main.ScreenToWorldPoint(pos);		
 	}
 
 	private void OnTouchDrag (Vector2 pos)
@@ -51,7 +51,7 @@ public class StounLevel019 : MonoBehaviour {
 		// The collider is off while moves are locked or when this is not the top piece, so those
 		// drags are ignored.
 		if (collider2D.enabled) {
-			Vector3 dragPos = (Vector3)Camera.main.ScreenToWorldPoint(pos) + touchDragStartPos;
+			Vector3 dragPos = Camera.main.ScreenToWorldPoint(pos) + touchDragStartPos;
 			transform.position = dragPos;
 		}
 	}
