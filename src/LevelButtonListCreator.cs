@@ -24,17 +24,15 @@ public class LevelButtonListCreator : MonoBehaviour {
 		LastLevel = LastLevel * currentStage;
 		FirstLevel = LastLevel - levelCount + 1;
 		
-		GameObject grandParent = this.gameObject;
-
 		int j = 1;
 		for (int i = FirstLevel; i <= LastLevel; i++)
 		{
 
 			GameObject container = (GameObject)Instantiate(Resources.Load("LevelButton"));
-			container.transform.parent = grandParent.transform;
+			container.transform.parent = transform;
 			// Columns step 20 units, and positions are divided by 100.
-			float containerX = (grandParent.transform.position.x + positionX + j*20)/(100);
-			container.transform.position = new Vector3(containerX, positionY/(100), 0);
+			float containerX = (transform.position.x + positionX + j*20)/100;
+			container.transform.position = new Vector3(containerX, positionY/100, 0);
 			container.transform.localScale = new Vector3(1,1,1);
 			LevelButton levelScript = container.GetComponent<LevelButton>();
 			levelScript.LevelNumber = i;

@@ -19,15 +19,13 @@ public class LevelsButtonListRedactor : MonoBehaviour {
 		if(currentStage == 0) {
 			currentStage = 1;
 		}
-				
-		GameObject grandParent = this.gameObject;
 
 		// Relabels existing buttons, so arrLevelButton needs at least LastLevel (20) entries.
 		for (int i = FirstLevel; i <= LastLevel; i++)
 		{
 			LevelButton levelScript = arrLevelButton[i-1].GetComponent<LevelButton>();
 			// On stage 3, button 1 shows level 41.
-			levelScript.setLevelNumber(i + (currentStage-1)*20);
+			levelScript.setLevelNumber(i + (currentStage-1)*levelCount);
 		}
 	}
 
