@@ -44,7 +44,7 @@ public class RoundLevel017 : MonoBehaviour {
 			{
 				audio.Play();
 			}
-			// state accumulates here, but the shown code never reads it.
+			// state accumulates here, but nothing reads it.
 			state += Mathf.Abs(oldVector.x-pos.x);
 		}
 		oldVector = pos;
