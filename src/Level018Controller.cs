@@ -222,28 +222,18 @@ public class Level018Controller : MonoBehaviour {
 					if (curentCounter < 15 && !arrCounterComponent [curentCounter + 1].isActive ()) {
 						arrCounterComponent [curentCounter + 1].showWhite ();
 						activateAll ();
-						if (WerificationWhite ()) {
-							restartLevel ();
-						} else {
-							// A full grid with no winner counts as a draw and also restarts.
-							werificationActiveCount();
-						}
 					} else {
+						// The retry has made its own move and checks.
 						ShowWhite ();
+						return;
 					}
 				} else {
 					arrCounterComponent [curentCounter].showWhite ();
 					activateAll ();
-					if (WerificationWhite ()) {
-						restartLevel ();
-					} else {
-						werificationActiveCount();
-					}
 				}
-				// The random move has made its own checks.
-				return;
 			}
-			// A blocking move can complete a white line across its cell or fill the grid.
+			// Any white move, blocking or random, can complete a white line; a full grid with no
+			// winner counts as a draw and also restarts.
 			if (WerificationWhite ()) {
 				restartLevel ();
 			} else {
