@@ -35,8 +35,7 @@ public class LevelButtonListCreator : MonoBehaviour {
 			container.transform.position = new Vector3(containerX, positionY/100, 0);
 			container.transform.localScale = new Vector3(1,1,1);
 			LevelButton levelScript = container.GetComponent<LevelButton>();
-			levelScript.LevelNumber = i;
-			levelScript.LevelNumberLabel.text = i.ToString("00");
+			levelScript.setLevelNumber(i);
 		
 			j++;
 			// Five buttons per row, since j cycles from 1 to 5.
